@@ -102,6 +102,8 @@ public class ClickListeners : MonoBehaviour {
 	}
 
 	void Awake () {
-			
+		JumpButton.GetComponent<DialogButton>().TouchDown_Click_Event += JumButtonClickListener;
+		Pause.GetComponent<DialogButton>().TouchDown_Click_Event += PauseClickListener;
+		Pause.GetComponent<DialogButton>().TouchUp_Click_Event += PauseUpClickListener;
 	}
 }
