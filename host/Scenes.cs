@@ -53,7 +53,7 @@ static class Scenes {
 			animation.AddClip(clip, 1);
 	}
 
-	static GameObject[] Dinos (Func<GameObject, MonoBehaviour> script) {
+	static GameObject[] Dinos (Action<GameObject> script) {
 		var dinos = new GameObject[5];
 		for (int i = 0; i < 5; i++) {
 			dinos[i] = Make("Dino" + (i + 1), null, 0, 0, 0, "Player", false);
@@ -65,12 +65,12 @@ static class Scenes {
 		return dinos;
 	}
 
-	static GameObject Joystick<T> (GameObject controls) where T : MonoBehaviour, new() {
+	static T Joystick<T> (GameObject controls) where T : MonoBehaviour, new() {
 		GameObject joystick = Make("Joystick", controls, 0.15f, 0.25f);
 		joystick.AddComponent<GUITexture>().pixelInset = new Rect(-64, -64, 128, 128);
-		joystick.AddComponent<T>();
+		T script = joystick.AddComponent<T>();
 		joystick.AddComponent<MultiresolutionObject>();
-		return joystick;
+		return script;
 	}
 
 	/// <summary>A button drawn as a sprite and pressed through a raycast from the HUD camera.</summary>
@@ -80,12 +80,6 @@ static class Scenes {
 		o.AddComponent<BoxCollider>();
 		o.AddComponent<SpriteRenderer>();
 		return o;
-	}
-
-	static Camera HudCamera () {
-		Camera hud = SoundCamera("HudCamera", "Untagged", 0, 0, -10);
-		hud.orthographic = true;
-		return hud;
 	}
 
 	static GameObject PauseScreen (PauseMenuButtons pause) {
@@ -161,7 +155,6 @@ static class Scenes {
 			CharacterMovement walk = dino.AddComponent<CharacterMovement>();
 			walk.enabled = false;
 			walk.waypoint = new Transform[2];
-			return walk;
 		});
 
 		GameObject game = Make("Game");
@@ -192,7 +185,7 @@ static class Scenes {
 		main.MapCamera = Make("MapCamera");
 		main.MapCamera.AddComponent<Camera>().orthographic = true;
 		main.Controls = jump.Controls = Make("Controls");
-		Joystick<PlayerJoyStickMouse>(main.Controls).GetComponent<PlayerJoyStickMouse>().MainCamera = camera.transform;
+		Joystick<PlayerJoyStickMouse>(main.Controls).MainCamera = camera.transform;
 		main.Buttons = jump.Buttons = Make("Buttons", camera.gameObject);
 		UIButton("Pause", pause.Pausebutton, main.Buttons);
 		main.jumpbtn = UIButton("Jump", jump.JumpAnimation, main.Buttons);
@@ -221,30 +214,30 @@ static class Scenes {
 	static void FreeModeScene () {
 		Camera camera = SoundCamera("MainCamera", "MainCamera", 0, 3, -6);
 		camera.gameObject.AddComponent<SmoothFollowOld>();
-		Camera hud = HudCamera();
-		hud.transform.position = new Vector3(1000, 0, -10);
+		Camera hud = Make("HudCamera", null, 1000, 0, -10).AddComponent<Camera>();
+		hud.orthographic = true;
+		GameObject[] dinos = Dinos(dino => dino.AddComponent<ClickListeners>());
+		GameObject modes = Make("Modes");
+		AnimalsSelectionModes selection = modes.AddComponent<AnimalsSelectionModes>();
+		PauseMenuButtons pause = modes.AddComponent<PauseMenuButtons>();
 		GameObject controls = Make("Controls");
+		Joystick<PlayerJoyStick>(controls).MainCamera = camera.transform;
 		GameObject jumpButton = SpriteButton("JumpButton", hud, 1005, -3);
 		GameObject pauseButton = SpriteButton("Pause", hud, 1005, 3);
-		GameObject modes = Make("Modes");
-		PauseMenuButtons pause = modes.AddComponent<PauseMenuButtons>();
 		pauseButton.AddComponent<Button>().onClick.AddListener(pause.Pausebutton);
 		GameObject screen = PauseScreen(pause);
-		GameObject[] dinos = Dinos(dino => {
-			ClickListeners listeners = dino.AddComponent<ClickListeners>();
+		selection.Dinos = dinos;
+		selection.Rabbit = dinos[4];
+		selection.jumpbtn = jumpButton;
+		foreach (GameObject dino in dinos) {
+			ClickListeners listeners = dino.GetComponent<ClickListeners>();
 			listeners.speed = 3;
 			listeners.JumpButton = jumpButton;
 			listeners.Controls = controls;
 			listeners.Pause = pauseButton;
 			listeners.PauseObj = screen;
 			listeners.MainCamera = camera.gameObject;
-			return listeners;
-		});
-		AnimalsSelectionModes selection = modes.AddComponent<AnimalsSelectionModes>();
-		selection.Dinos = dinos;
-		selection.Rabbit = dinos[4];
-		selection.jumpbtn = jumpButton;
-		Joystick<PlayerJoyStick>(controls).GetComponent<PlayerJoyStick>().MainCamera = camera.transform;
+		}
 	}
 
 	static void AnimalSelection () {
@@ -258,7 +251,8 @@ static class Scenes {
 
 	/// <summary>Ten level buttons in two rows facing the HUD camera, each behind its lock.</summary>
 	static void MissionSelection () {
-		Camera hud = HudCamera();
+		Camera hud = SoundCamera("HudCamera", "Untagged", 0, 0, -10);
+		hud.orthographic = true;
 		MissionSelection picker = Make("LevelPicker").AddComponent<MissionSelection>();
 		picker.HudCamera = hud;
 		picker.Loading = Make("Loading", null, 0, 0, 0, "Untagged", false);
