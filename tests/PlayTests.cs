@@ -12,10 +12,6 @@ public class PlayTests : HostTest {
 		return output.Split("scene ")[n];
 	}
 
-	static Vector3 At (string name) {
-		return GameObject.Find(name).transform.position;
-	}
-
 	[Fact]
 	public void LevelStartsAtItsSpawnAndTheIntroHandsOverToTheFollowCameraAndObjective () {
 		string output = Run("wait 0.1;click Level1;wait 0.2;show;wait 4;show;click OK;wait 2;show", "LevelSelection");
@@ -42,10 +38,10 @@ public class PlayTests : HostTest {
 	public void MouseJoystickMovesAndTurnsTheDinosaurWhileTheCameraFollows () {
 		string output = Run(PlayLevelOne + "mouse 144 160;down;mouse 170 200;wait 2", "LevelSelection");
 		Assert.EndsWith("anim Dino1 Trot\n", output);
-		Vector3 dino = At("Dino1");
+		Vector3 dino = Find("Dino1").position;
 		Assert.True(dino.z > 0.5f && dino.x > 10, dino.ToString());
 		Assert.InRange(GameObject.Find("Dino1").transform.localEulerAngles.y, 10, 180);
-		Assert.True(Vector3.Distance(At("MainCamera"), dino) < 8);
+		Assert.True(Vector3.Distance(Find("MainCamera").position, dino) < 8);
 		Assert.EndsWith("anim Dino1 Idle\n", Run(PlayLevelOne + "mouse 144 160;down;mouse 144 200;wait 1;up", "LevelSelection"));
 	}
 
@@ -53,19 +49,19 @@ public class PlayTests : HostTest {
 	public void TouchJoysticksSteerInLevelsAndInFreeMode () {
 		string levels = Run(PlayLevelOne + "touch 0 144 200 Began;wait 2", "android", "LevelSelection");
 		Assert.EndsWith("anim Dino1 Trot\n", levels);
-		Assert.True(At("Dino1").z > 1, At("Dino1").ToString());
+		Assert.True(Find("Dino1").position.z > 1, Find("Dino1").position.ToString());
 		string free = Run("touch 0 144 160 Began;wait 0.1;touch 0 144 200 Moved;wait 2;touch 0 144 200 Ended;wait 0.1", "android", "FreeModeScene");
 		Assert.EndsWith("anim Dino1 Trot\nanim Dino1 Idle\n", free);
-		Assert.True(At("Dino1").z > 1, At("Dino1").ToString());
+		Assert.True(Find("Dino1").position.z > 1, Find("Dino1").position.ToString());
 	}
 
 	[Fact]
 	public void JumpButtonLiftsTheDinosaurInLevelsAndItLandsAfter () {
 		Run(PlayLevelOne + "click Jump;wait 0.5", "LevelSelection");
-		Assert.InRange(At("Dino1").y, 1, 2);
+		Assert.InRange(Find("Dino1").position.y, 1, 2);
 		string output = Run(PlayLevelOne + "touch 0 757 181 Began;wait 2", "android", "LevelSelection");
 		Assert.EndsWith("anim Dino1 Jump\nanim Dino1 Idle\n", output);
-		Assert.Equal(0, At("Dino1").y);
+		Assert.Equal(0, Find("Dino1").position.y);
 	}
 
 	[Fact]
@@ -73,7 +69,7 @@ public class PlayTests : HostTest {
 		Assert.EndsWith("anim Dino1 Jump\nanim Dino1 Idle\n", Run("key Space;wait 1", "FreeModeScene"));
 		string output = Run("mouse 800 128;down;wait 0.3", "FreeModeScene");
 		Assert.EndsWith("anim Dino1 Jump\n", output);
-		Assert.True(At("Dino1").y > 0.5f);
+		Assert.True(Find("Dino1").position.y > 0.5f);
 		Assert.False(GameObject.Find("JumpButton").GetComponent<BoxCollider>().enabled);
 	}
 
@@ -154,13 +150,13 @@ public class PlayTests : HostTest {
 	[Fact]
 	public void SoldierWalksItsWaypointsInOrderAndStopsAtTheLast () {
 		Run("wait 1", "Levels");
-		Assert.Equal(20, At("Soldier").z, 2);
-		Assert.InRange(At("Soldier").x, 1, 3);
+		Assert.Equal(20, Find("Soldier").position.z, 2);
+		Assert.InRange(Find("Soldier").position.x, 1, 3);
 		Run("wait 3", "Levels");
-		Assert.Equal(4, At("Soldier").x, 2);
-		Assert.InRange(At("Soldier").z, 21, 23);
+		Assert.Equal(4, Find("Soldier").position.x, 2);
+		Assert.InRange(Find("Soldier").position.z, 21, 23);
 		Run("wait 10", "Levels");
-		Assert.Equal("4.00,0.00,24.00", At("Soldier").ToString());
+		Assert.Equal("4.00,0.00,24.00", Find("Soldier").position.ToString());
 	}
 
 	[Fact]
