@@ -82,7 +82,7 @@ namespace UnityEngine {
 		public Vector3 eulerAngles {
 			get {
 				Vector3 f = this * Vector3.forward, r = this * Vector3.right, u = this * Vector3.up;
-				float ex = (float)Math.Asin(Mathf.Clamp(-f.y, -1, 1)), ey, ez;
+				float ex = (float)Math.Atan2(-f.y, Math.Sqrt(f.x * f.x + f.z * f.z)), ey, ez;
 				if (Math.Abs(f.y) > 0.9999f) {
 					ey = (float)Math.Atan2(-r.z, r.x);
 					ez = 0;
@@ -96,7 +96,9 @@ namespace UnityEngine {
 
 		static float Degrees (float radians) {
 			float d = radians * Mathf.Rad2Deg % 360;
-			return d < 0 ? d + 360 : d;
+			if (d < 0)
+				d += 360;
+			return d == 0 ? 0 : d;
 		}
 
 		public static Quaternion Inverse (Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }

@@ -31,6 +31,8 @@ namespace UnityEngine {
 		}
 
 		public void Stop () {
+			if (isPlaying)
+				Engine.Print("stop " + clip.name);
 			playing = false;
 		}
 

@@ -21,7 +21,7 @@ public class PlayTests : HostTest {
 		Assert.DoesNotContain("Dino2", start);
 		Assert.Contains("Goal1 10.00,0.00,5.00", start);
 		Assert.DoesNotContain("Goal2", start);
-		Assert.Contains("MapCamera 465.60,15.30,75.50\n", start);
+		Assert.Contains("MapCamera 465.60,15.30,75.50 rot=90.00,270.00,0.00\n", start);
 		Assert.Contains("TimeText 0.00,0.00,0.00 \"01:59\"\nObjText 0.00,0.00,0.00 \"Find a way\"\nObjText2 0.00,0.00,0.00 \"to home!!\"", start);
 		Assert.Equal(85, GameObject.Find("MapCamera").GetComponent<Camera>().orthographicSize);
 		Assert.Contains("Objective ", intro);

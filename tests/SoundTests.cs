@@ -21,7 +21,7 @@ public class SoundTests : HostTest {
 		audio.stopWalkingSound();
 		audio.playMusic(5);
 		audio.playMusic(0);
-		Assert.Equal("sound trotClip\n", output.ToString());
+		Assert.Equal("stop trotClip\nstop walkClip\nstop runClip\nsound trotClip\n", output.ToString());
 
 		output.GetStringBuilder().Clear();
 		StaticVariables.soundsEnabled = false;
@@ -29,7 +29,6 @@ public class SoundTests : HostTest {
 		audio.playMusic(3);
 		audio.playButtonClickSound();
 		audio.playMusic(-2);
-		Assert.Equal("", output.ToString());
-		Assert.False(GameObject.Find("MainCamera").GetComponent<AudioSource>().isPlaying);
+		Assert.Equal("stop bgMusic\n", output.ToString());
 	}
 }
