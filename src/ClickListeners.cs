@@ -46,6 +46,9 @@ public class ClickListeners : MonoBehaviour {
 	
 	public void JumButtonClickListener(GameObject Sender)
 	{
+		// A jump starts only from the ground, so neither the space key nor the button jumps again mid-air.
+		if(!controller.isGrounded)
+			return;
 		StaticVariables.isHorseAnimatingJumporRearUp = true;
 		animation.Stop();
 		animation.Play("Jump");

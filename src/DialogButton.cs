@@ -46,9 +46,11 @@ public class DialogButton : MonoBehaviour
 	void Start () {
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
 		
-	// The layout adjustment runs only when no camera is assigned in the inspector.
+	// With no camera assigned in the inspector, presses are cast from the main camera.
 	if(cam == null)
 	{
+		cam = Camera.main;
+	}
 		if(MultiresScale && MultiresPosition)
 		{
 			makeMultiresolution(true,true);
@@ -61,7 +63,6 @@ public class DialogButton : MonoBehaviour
 		{
 			makeMultiresolution(true,false);
 		}
-	}
 		// The base scale is captured after the adjustment, so press and release tweens return to
 		// the adjusted size.
 		px = transform.localScale.x;
@@ -150,7 +151,7 @@ public class DialogButton : MonoBehaviour
 						iTween.ScaleTo(transform.gameObject, iTween.Hash("x", px, "y", py, "time", 0.4f, "easetype", iTween.EaseType.easeOutElastic));
 							
 						if(hasTexture)
-							render.sprite=texture2;
+							render.sprite=texture1;
 						if(TouchUp_Click_Event != null)
 						TouchUp_Click_Event(this.transform.gameObject);
 					}
@@ -209,7 +210,7 @@ public class DialogButton : MonoBehaviour
 							iTween.ScaleTo(transform.gameObject, iTween.Hash("x", px, "y", py, "time", 0.4f, "easetype", iTween.EaseType.easeOutElastic));
 							
 							if(hasTexture)
-								render.sprite=texture2;
+								render.sprite=texture1;
 					}
 					if(TouchUp_Click_Event != null)
 						TouchUp_Click_Event(this.transform.gameObject);

@@ -275,11 +275,12 @@ public class MainScript : MonoBehaviour {
 
 			// SelectedLevel is 1-based, so +1 is the next level. It is stored only if it exists
 			// and is higher than the saved value, so progress never goes down. Finishing level 10
-			// of 10 gives 11, which is not stored.
+			// of 10 gives 11, which is not stored. A win after the timer ran out and claimed oneTime
+			// stores nothing.
 			int selected_level = PlayerPrefs.GetInt("SelectedLevel") + 1;
 			int unlockedLevel = PlayerPrefs.GetInt("UnlockedLevels");
 			
-			if (selected_level <= Objectives.Length && unlockedLevel < selected_level)
+			if (oneTime && selected_level <= Objectives.Length && unlockedLevel < selected_level)
 			{
 				PlayerPrefs.SetInt ("UnlockedLevels", selected_level);
 			}

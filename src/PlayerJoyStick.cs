@@ -54,8 +54,8 @@ public class PlayerJoyStick : MonoBehaviour {
 			
 		}
 		if(!StaticVariables.game_Pause){
-			// The joystick is grabbed only by a touch over its GUITexture, and that touch index is
-			// kept.
+			// The joystick is grabbed only by a touch over its GUITexture, and that touch's fingerId
+			// is kept.
 			if (Input.touchCount > 0 && isJoyStickTouched == false)
 			{
 				for (int i=0; i< Input.touchCount; i++)
@@ -66,16 +66,16 @@ public class PlayerJoyStick : MonoBehaviour {
 						if (this.guiTexture.HitTest (Input.GetTouch (i).position) == true)
 						{
 							isJoyStickTouched = true;
-							touchToWatch = i;
+							touchToWatch = Input.GetTouch (i).fingerId;
 							break;
 						}
 					}
 					
 				}
 			}
-			else if (Input.touchCount == 0 && isJoyStickTouched == true)
+			else if (isJoyStickTouched == true && !System.Array.Exists(Input.touches, t => t.fingerId == touchToWatch))
 			{
-				// The joystick is released only once every touch has lifted.
+				// The joystick is released once its own touch has lifted.
 				isJoyStickTouched = false;
 		  		isonetimeonly=false;
 				joyTrans.position = joystickOrigionalpos;
@@ -106,9 +106,10 @@ public class PlayerJoyStick : MonoBehaviour {
 	private Vector3 moveJoyStick()
 	{
 		// get the current position of the touch in screen coordinates
-		float  x =  Input.GetTouch(touchToWatch).position.x /Screen.width;
+		Touch watched = System.Array.Find(Input.touches, t => t.fingerId == touchToWatch);
+		float  x =  watched.position.x /Screen.width;
 		// Touch position divided by screen size, e.g. x 640 on a 1280-wide screen gives 0.5.
-		float  y =  Input.GetTouch(touchToWatch).position.y /Screen.height;
+		float  y =  watched.position.y /Screen.height;
 		
 		// Caps the knob offset at maxJoyDelta. A touch 0.2 right of rest moves the knob only 0.05
 		// with the default.

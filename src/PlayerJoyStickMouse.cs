@@ -76,6 +76,7 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 						// -1 never matches a real fingerId, so stale releases are ignored until a
 						// new touch grabs the stick.
 						fingerId = -1;
+						StaticVariables.isHorseMoving = false;
 						runIdleAnim();
 					}
 				}
@@ -201,7 +202,7 @@ public class PlayerJoyStickMouse : MonoBehaviour {
 				controller.Move(player.TransformDirection(Vector3.forward * Time.deltaTime * playerSpeed * speed)); 
 			}
 		
-			// Shared flag read elsewhere; cleared only on mouse release, not on touch release.
+			// Shared flag read elsewhere; cleared on mouse or touch release.
 			StaticVariables.isHorseMoving = true;
 		}
 	}

@@ -94,6 +94,9 @@ namespace UnityEngine {
 
 	/// <summary>Moves its object over a flat floor at y = 0 and sends OnTriggerEnter to the triggers it enters.</summary>
 	public class CharacterController : Collider {
+		/// <summary>Whether the last Move left it on the floor.</summary>
+		public bool isGrounded;
+
 		public void Move (Vector3 motion) {
 			var inside = new List<BoxCollider>();
 			foreach (BoxCollider box in BoxCollider.Live())
@@ -103,6 +106,7 @@ namespace UnityEngine {
 			if (p.y < 0)
 				p.y = 0;
 			transform.position = p;
+			isGrounded = p.y <= 0;
 			foreach (BoxCollider box in BoxCollider.Live())
 				if (box.isTrigger && !inside.Contains(box) && box.Contains(p))
 					box.gameObject.SendMessage("OnTriggerEnter", this);

@@ -47,11 +47,15 @@ public class PlayTests : HostTest {
 
 	[Fact]
 	public void TouchJoysticksSteerInLevelsAndInFreeMode () {
-		string levels = Run(PlayLevelOne + "touch 0 144 200 Began;wait 2", "android", "LevelSelection");
-		Assert.EndsWith("anim Dino1 Trot\n", levels);
+		string levels = Run(PlayLevelOne + "touch 0 144 200 Began;wait 2;touch 0 144 200 Ended;wait 0.1", "android", "LevelSelection");
+		Assert.EndsWith("anim Dino1 Trot\nanim Dino1 Idle\n", levels);
 		Assert.True(Find("Dino1").position.z > 1, Find("Dino1").position.ToString());
+		Assert.False(StaticVariables.isHorseMoving);
 		string free = Run("touch 0 144 160 Began;wait 0.1;touch 0 144 200 Moved;wait 2;touch 0 144 200 Ended;wait 0.1", "android", "FreeModeScene");
 		Assert.EndsWith("anim Dino1 Trot\nanim Dino1 Idle\n", free);
+		Assert.True(Find("Dino1").position.z > 1, Find("Dino1").position.ToString());
+		// The joystick grabbed as the second touch keeps steering after the first finger lifts.
+		Run("touch 1 500 300 Began;wait 0.1;touch 0 144 160 Began;wait 0.1;touch 0 144 200 Moved;touch 1 500 300 Ended;wait 2", "android", "FreeModeScene");
 		Assert.True(Find("Dino1").position.z > 1, Find("Dino1").position.ToString());
 	}
 
@@ -71,6 +75,32 @@ public class PlayTests : HostTest {
 		Assert.EndsWith("anim Dino1 Jump\n", output);
 		Assert.True(Find("Dino1").position.y > 0.5f);
 		Assert.False(GameObject.Find("JumpButton").GetComponent<BoxCollider>().enabled);
+		Run(string.Concat(System.Linq.Enumerable.Repeat("key Space;wait 0.3;", 6)), "FreeModeScene");
+		Assert.True(Find("Dino1").position.y < 2, Find("Dino1").position.ToString());
+	}
+
+	[Fact]
+	public void ATexturedSpriteButtonShowsItsNormalTextureAgainOnReleaseByMouseOrTouch () {
+		Run("", "FreeModeScene");
+		DialogButton button = GameObject.Find("JumpButton").GetComponent<DialogButton>();
+		button.hasTexture = true;
+		button.texture1 = new Sprite("normal");
+		button.texture2 = new Sprite("pressed");
+		Input.mousePosition = new Vector3(800, 128, 0);
+		foreach (bool down in new[] { true, false }) {
+			Input.SetMouseButton(down);
+			Engine.Step(0.1f);
+		}
+		Assert.Equal("normal", button.GetComponent<SpriteRenderer>().sprite.name);
+		// The jump that the press started ends, and with it the button's collider is back.
+		for (int frame = 0; frame < 10; frame++)
+			Engine.Step(0.1f);
+		Application.platform = RuntimePlatform.Android;
+		foreach (TouchPhase phase in new[] { TouchPhase.Began, TouchPhase.Ended }) {
+			Input.SetTouch(0, new Vector2(800, 128), phase);
+			Engine.Step(0.1f);
+			Assert.Equal(phase == TouchPhase.Began ? "pressed" : "normal", button.GetComponent<SpriteRenderer>().sprite.name);
+		}
 	}
 
 	[Fact]
