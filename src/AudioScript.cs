@@ -26,8 +26,8 @@ public class AudioScript : MonoBehaviour
 	private  AudioSource bgMusicAudioSource;
 	private  AudioSource PonySoundSource;
 	private  AudioSource WoodCollisionSource;
-	private  AudioSource snorSource2;
-	private  AudioSource snorSource4;
+	private  AudioSource kickGroundSource;
+	private  AudioSource lookAroundSource;
 	private  AudioSource eatingSource;
 	private  AudioSource buttonClickSource;
     private  AudioSource trotClipSource;
@@ -45,12 +45,12 @@ public class AudioScript : MonoBehaviour
     {
         // Each call adds a new component, so calling this again for the same clip stacks another
         // source.
-        AudioSource newSource1 = (AudioSource)gameObject.AddComponent("AudioSource");
-        newSource1.clip = clip;
-        newSource1.loop = loop;
-        newSource1.playOnAwake = playAwake;
-        newSource1.volume = vol;
-        return newSource1;
+        AudioSource newSource = (AudioSource)gameObject.AddComponent("AudioSource");
+        newSource.clip = clip;
+        newSource.loop = loop;
+        newSource.playOnAwake = playAwake;
+        newSource.volume = vol;
+        return newSource;
     }
 
 	/// <summary>
@@ -62,8 +62,8 @@ public class AudioScript : MonoBehaviour
 		bgMusicAudioSource = getAudioSource(bgMusic,true,true,0.5f);
         PonySoundSource = getAudioSource(PonySoundClip,false,false, 1f);
         WoodCollisionSource = getAudioSource(WoodCollisionClip, false, false,1f);
-        snorSource2 = getAudioSource(kickGroundClip, false, false, 0.3f);
-        snorSource4 = getAudioSource(lookAroundClip, false, false, 1f);
+        kickGroundSource = getAudioSource(kickGroundClip, false, false, 0.3f);
+        lookAroundSource = getAudioSource(lookAroundClip, false, false, 1f);
 		eatingSource = getAudioSource(eatingClip, false, false, 0.5f);
 		trotClipSource = getAudioSource(trotClip, false, false, 0.1f); 
         walkSource= getAudioSource(walkClip, false, false, 0.1f); 
@@ -79,11 +79,11 @@ public class AudioScript : MonoBehaviour
 	/// Codes: -1 is music, 0 to 12 are effects, and 10 matches nothing. While sounds are disabled
 	/// nothing starts, and only -2 does anything, which is to stop the music.
 	/// </summary>
-	public void playMusic(int animation)
+	public void playMusic(int code)
 	{
 		if(StaticVariables.soundsEnabled)
 		{
-			if(animation == 0)
+			if(code == 0)
 			{
 				// Codes guarded by isPlaying are not restarted while playing. Codes 2, 3, 4, 8 and
 				// -1 restart their clip on every call.
@@ -92,70 +92,70 @@ public class AudioScript : MonoBehaviour
 					PonySoundSource.Play();
 				}
 			}
-			else if(animation == 1 )
+			else if(code == 1 )
 			{
 				if(!WoodCollisionSource.isPlaying)
 				{
 					WoodCollisionSource.Play();
 				}
 			}
-			else if(animation == 3)
+			else if(code == 3)
 			{
-				snorSource2.Play();
+				kickGroundSource.Play();
 			}
-			else if(animation == 4)
+			else if(code == 4)
 			{
-				snorSource4.Play();
+				lookAroundSource.Play();
 			}
-			else if(animation == 2)
+			else if(code == 2)
 			{
 				eatingSource.Play();
 			}
-			else if(animation == -1)
+			else if(code == -1)
 			{
 				// Every scene whose Start calls this restarts the music from the beginning.
 				bgMusicAudioSource.Play();
 			}
-			else if(animation == 5)
+			else if(code == 5)
 			{
 				if(!trotClipSource.isPlaying)
 				{
 					trotClipSource.Play();
 				}
 			}
-			else if(animation == 6)
+			else if(code == 6)
 			{
 				if(!walkSource.isPlaying)
 				{
 					walkSource.Play();
 				}
 			}
-			else if(animation == 7)
+			else if(code == 7)
 			{
 				if(!runSource.isPlaying)
 				{
 					runSource.Play();
 				}
 			}
-			else if(animation == 8)
+			else if(code == 8)
 			{
 				singleWheenSource.Play();
 			}
-			else if(animation == 9)
+			else if(code == 9)
 			{
 				if(!crashSource.isPlaying)
 				{
 					crashSource.Play();
 				}
 			}
-			else if(animation == 11)
+			else if(code == 11)
 			{
 				if(!ElementGetSource.isPlaying)
 				{
 					ElementGetSource.Play();
 				}
 			}
-			else if(animation == 12)
+			else if(code == 12)
 			{
 				if(!DogSoundSource.isPlaying)
 				{
@@ -167,7 +167,7 @@ public class AudioScript : MonoBehaviour
 		else
 		{
 			// With sounds enabled, -2 matches no branch and the music keeps playing.
-			if(animation == -2)
+			if(code == -2)
 			{
 				bgMusicAudioSource.Stop();
 			}
