@@ -44,7 +44,7 @@ public class ClickListeners : MonoBehaviour {
 		isjumped = false;
 	}
 	
-	public void JumButtonClickListener(GameObject Sender)
+	public void JumpButtonClickListener(GameObject Sender)
 	{
 		// A jump starts only from the ground, so neither the space key nor the button jumps again mid-air.
 		if(!controller.isGrounded)
@@ -80,7 +80,7 @@ public class ClickListeners : MonoBehaviour {
 		//Check if space key pressed
 		if(Input.GetKeyDown("space"))
 		{
-			JumButtonClickListener(JumpButton);
+			JumpButtonClickListener(JumpButton);
 			isJoyStickTouched = true;
 		}
 		//To sec Jumping speed Else is too Fast on PC
@@ -105,7 +105,7 @@ public class ClickListeners : MonoBehaviour {
 	}
 
 	void Awake () {
-		JumpButton.GetComponent<DialogButton>().TouchDown_Click_Event += JumButtonClickListener;
+		JumpButton.GetComponent<DialogButton>().TouchDown_Click_Event += JumpButtonClickListener;
 		Pause.GetComponent<DialogButton>().TouchDown_Click_Event += PauseClickListener;
 		Pause.GetComponent<DialogButton>().TouchUp_Click_Event += PauseUpClickListener;
 	}

@@ -92,12 +92,12 @@ public class Jump : MonoBehaviour
 		Player.GetComponent<CharacterMotor>().inputJump = false;
 		Player.GetComponent<CharacterMotor>().movement.gravity = 500f;
 
-		StartCoroutine (Gravityoutine());
+		StartCoroutine (GravityRoutine());
 
 		Player.animation.Play ("Idle");
 	}
 
-	IEnumerator Gravityoutine()
+	IEnumerator GravityRoutine()
 	{
 		yield return new WaitForSeconds (.25f);
 		Player.GetComponent<CharacterMotor>().movement.gravity = 10f;
