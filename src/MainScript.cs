@@ -255,9 +255,7 @@ public class MainScript : MonoBehaviour {
 
 
 		// The time is shown as mm:ss, e.g. 125.7 s gives "02:05".
-		string message = ToHourseMinutesSeconds (targetTime);
-		
-		TimeText.text = message;
+		TimeText.text = ToTimerText (targetTime);
 		
 		// Clamping at zero keeps the display at 00:00 and keeps the fail branch below firing.
 		if( targetTime <= 0.0f )
@@ -361,14 +359,12 @@ public class MainScript : MonoBehaviour {
 	/// <summary>
 	/// Minutes are not capped at 59, e.g. 300 s gives "05:00".
 	/// </summary>
-	string ToHourseMinutesSeconds(float seconds)
+	string ToTimerText(float seconds)
 	{
 		float left_sec = seconds % 60;
 		int minutes = (int)seconds / 60;
-		string value = " ";
-		value = ":";
 		
-		return ToDualDigit(minutes) + value + ToDualDigit((int)left_sec);
+		return ToDualDigit(minutes) + ":" + ToDualDigit((int)left_sec);
 		
 	}
 	/// <summary>
