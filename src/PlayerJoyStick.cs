@@ -87,8 +87,8 @@ public class PlayerJoyStick : MonoBehaviour {
 			
 			if (isJoyStickTouched == true && Input.touchCount > 0)
 			{
-				// Dividing by 1 keeps the full width, so any on-screen first touch passes.
-				if (Input.GetTouch (0).position.x < Screen.width / 1)
+				// The whole screen width counts, so any on-screen first touch passes.
+				if (Input.GetTouch (0).position.x < Screen.width)
 				{
 					joyTrans.position = moveJoyStick ();
 					moveHorseWithRotation ();
