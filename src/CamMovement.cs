@@ -15,7 +15,7 @@ public class CamMovement : MonoBehaviour {
 		// children or GetChild throws.
 		for(int i=0;i<WayPoints.Length;i++)
 		{
-			WayPoints[i] = GameObject.FindWithTag("CameraPos").transform.GetChild(i).gameObject.transform;
+			WayPoints[i] = GameObject.FindWithTag("CameraPos").transform.GetChild(i);
 		}
 		transform.position = WayPoints[0].position;
 		transform.rotation = WayPoints[0].rotation;

@@ -19,7 +19,7 @@ public class CharacterMovement : MonoBehaviour {
 		// "DinoPos" must have at least waypoint.Length children.
 		for(int i=0;i<waypoint.Length;i++)
 		{
-			waypoint[i] = GameObject.FindWithTag("DinoPos").transform.GetChild(i).gameObject.transform;
+			waypoint[i] = GameObject.FindWithTag("DinoPos").transform.GetChild(i);
 		}
 		character = GetComponent<CharacterController>();		
 		Player = GameObject.FindWithTag("Player").transform;

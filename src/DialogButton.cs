@@ -134,9 +134,9 @@ public class DialogButton : MonoBehaviour
 							
 							// Pressed size is the base minus the offset. A base of 1 with the
 							// default 0.5 tweens to 0.5 over 0.4 s.
-							iTween.ScaleTo(transform.gameObject, iTween.Hash("x", px - offsetX, "y", py - offsetY, "time", 0.4f, "easetype", iTween.EaseType.easeOutElastic));
+							iTween.ScaleTo(gameObject, iTween.Hash("x", px - offsetX, "y", py - offsetY, "time", 0.4f, "easetype", iTween.EaseType.easeOutElastic));
 							if(TouchDown_Click_Event != null)
-								TouchDown_Click_Event(this.transform.gameObject);
+								TouchDown_Click_Event(gameObject);
 						}
 					}
 				}
@@ -148,12 +148,12 @@ public class DialogButton : MonoBehaviour
 				{
 					isTouchDown=false;
 					if(!disabled){
-						iTween.ScaleTo(transform.gameObject, iTween.Hash("x", px, "y", py, "time", 0.4f, "easetype", iTween.EaseType.easeOutElastic));
+						iTween.ScaleTo(gameObject, iTween.Hash("x", px, "y", py, "time", 0.4f, "easetype", iTween.EaseType.easeOutElastic));
 							
 						if(hasTexture)
 							render.sprite=texture1;
 						if(TouchUp_Click_Event != null)
-						TouchUp_Click_Event(this.transform.gameObject);
+						TouchUp_Click_Event(gameObject);
 					}
 				   }
 				// Any ending touch clears the selection, including one that never started on this
@@ -175,10 +175,10 @@ public class DialogButton : MonoBehaviour
 						if(!disabled){
 							if(hasTexture)
 								render.sprite=texture2;
-							iTween.ScaleTo(transform.gameObject, iTween.Hash("x", px - offsetX, "y", py - offsetY, "time", 0.4f, "easetype", iTween.EaseType.easeOutElastic));
+							iTween.ScaleTo(gameObject, iTween.Hash("x", px - offsetX, "y", py - offsetY, "time", 0.4f, "easetype", iTween.EaseType.easeOutElastic));
 							
 							if(TouchDown_Click_Event != null)
-								TouchDown_Click_Event(this.transform.gameObject);
+								TouchDown_Click_Event(gameObject);
 						}
 					}
 				}
@@ -195,10 +195,10 @@ public class DialogButton : MonoBehaviour
 							{
 							if(hasTexture)
 								render.sprite=texture2;
-							iTween.ScaleTo(transform.gameObject, iTween.Hash("x", px - offsetX, "y", py - offsetY, "time", 0.4f, "easetype", iTween.EaseType.easeOutElastic));
+							iTween.ScaleTo(gameObject, iTween.Hash("x", px - offsetX, "y", py - offsetY, "time", 0.4f, "easetype", iTween.EaseType.easeOutElastic));
 							}
 							else{
-							iTween.ScaleTo(transform.gameObject, iTween.Hash("x", px, "y", py, "time", 0.4f, "easetype", iTween.EaseType.easeOutElastic));
+							iTween.ScaleTo(gameObject, iTween.Hash("x", px, "y", py, "time", 0.4f, "easetype", iTween.EaseType.easeOutElastic));
 							}
 					}
 				}
@@ -207,13 +207,13 @@ public class DialogButton : MonoBehaviour
 					{
 						isTouchDown=false;
 					if(!disabled){
-							iTween.ScaleTo(transform.gameObject, iTween.Hash("x", px, "y", py, "time", 0.4f, "easetype", iTween.EaseType.easeOutElastic));
+							iTween.ScaleTo(gameObject, iTween.Hash("x", px, "y", py, "time", 0.4f, "easetype", iTween.EaseType.easeOutElastic));
 							
 							if(hasTexture)
 								render.sprite=texture1;
 					}
 					if(TouchUp_Click_Event != null)
-						TouchUp_Click_Event(this.transform.gameObject);
+						TouchUp_Click_Event(gameObject);
 						
 					   
 				   }

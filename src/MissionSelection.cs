@@ -75,7 +75,7 @@ public class MissionSelection : MonoBehaviour {
 	{
 		for(int i=0; i<Buttons.Length;i++)
 		{
-			if (mhit.collider.gameObject == Buttons[i].gameObject)
+			if (mhit.collider.gameObject == Buttons[i])
 			{
 				
 				// LevelCounter changes even when the tapped level is locked and the load below is

@@ -67,8 +67,7 @@ public class OrbitCamera : MonoBehaviour {
 
                     
 				// x is negated, so the camera turns opposite to the drag direction.
-				var rotation = Quaternion.Euler (ySmooth, -xSmooth, 0);
-				transform.rotation = rotation;
+				transform.rotation = Quaternion.Euler (ySmooth, -xSmooth, 0);
 				
 
 			}
