@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1-11 of the menus, run from the host.</summary>
+/// <summary>The menu scenes, run from the host.</summary>
 public class MenuTests : HostTest {
 	[Fact]
 	public void StartUpResetsTheAdCountersAndOpensTheMenuAfterOneAndAHalfSeconds () {

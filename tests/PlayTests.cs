@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 12-20 of the play scenes, run from the host.</summary>
+/// <summary>The play scenes, run from the host.</summary>
 public class PlayTests : HostTest {
 	/// <summary>From the level picker into level 1, through its intro, with the Objective panel closed.</summary>
 	const string PlayLevelOne = "wait 0.1;click Level1;wait 4;click OK;";

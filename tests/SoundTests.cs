@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 21: the AudioScript of a scene's camera, after its Awake, turned into sound lines.</summary>
+/// <summary>The AudioScript of a scene's camera, after its Awake, turned into sound lines.</summary>
 public class SoundTests : HostTest {
 	[Fact]
 	public void PlayMusicCodesPlayTheirClipsAndWithSoundOffOnlyMinusTwoStopsTheMusic () {
